@@ -15,7 +15,7 @@ namespace DeleteLogFile
 
 
             if (!(strDirctory.EndsWith("\\") && strDirctory.EndsWith("/")))
-                strDirctory += "\\";
+                strDirctory += Path.DirectorySeparatorChar;
 
             if (!Directory.Exists(strDirctory))
                 Directory.CreateDirectory(strDirctory);
@@ -73,7 +73,7 @@ namespace DeleteLogFile
                             file.Delete();
                         }
 
-                        if (DateTime.Compare(Convert.ToDateTime(file.Name.Substring(0, 8)), DateTime.Now.AddDays(-days)) < 0)
+                        if (DateTime.Compare(DateTime.ParseExact(file.Name.Substring(0, 8), "yyyyMMdd", null), DateTime.Now.AddDays(-days)) < 0)
                         {
                             file.Delete();
                         }
