@@ -14,7 +14,7 @@ namespace DeleteLogFile
             string strDirctory = strPath;
 
 
-            if (!(strDirctory.EndsWith("\\") && strDirctory.EndsWith("/")))
+            if (!(strDirctory.EndsWith("\\") || strDirctory.EndsWith("/")))
                 strDirctory += Path.DirectorySeparatorChar;
 
             if (!Directory.Exists(strDirctory))
@@ -33,7 +33,7 @@ namespace DeleteLogFile
             // covered.
             try
             {
-                StreamWriter sw = File.AppendText(strDirctory + fileName);
+                using StreamWriter sw = File.AppendText(strDirctory + fileName);
                 sw.WriteLine("{0}：{1}", DateTime.Now.ToString("yyyyMMdd HH:mm:ss:fff"), strMsg);
                 sw.Flush();
                 sw.Close();
