@@ -55,8 +55,8 @@ namespace DeleteLogFile
         {
             if (Directory.Exists(strPath))
             {
-                DirectoryInfo fileInfo = new System.IO.DirectoryInfo(strPath);
-                FileInfo[] files = fileInfo.GetFiles();
+                DirectoryInfo directoryInfo = new DirectoryInfo(strPath);
+                FileInfo[] files = directoryInfo.GetFiles();
                 // A file matching any of the three age checks is deleted; a check that throws
                 // skips the rest for that file.
                 foreach (FileInfo file in files)
